@@ -1,0 +1,123 @@
+using System;
+
+namespace WpfTut2
+{
+    public partial class MainWindow : System.Windows.Window
+    {
+        int cookieCount = 0;
+        Boolean isGrannyCooking = true;
+        Boolean isFabricCooking = true;
+        Boolean isCompanyCooking = true;
+        Boolean isBankCooking = true;
+        public MainWindow()
+        {
+            InitializeComponent();
+            cookieText.Content = "Cookies: " + 0;
+            MakeManagerTimerActive();
+        }
+        public void MakeManagerTimerActive()
+        {
+            System.Windows.Threading.DispatcherTimer timer = new System.Windows.Threading.DispatcherTimer();
+            timer.Interval = System.TimeSpan.FromSeconds(0.1f);
+            timer.Tick += CheckForManager;
+            timer.Start();
+        }
+        public void CheckForManager(object sender, System.EventArgs args)
+        {
+            if (cookieCount >= 100 && isGrannyCooking)
+            {
+                // Enable Granny button
+                GrannyButton.IsEnabled = true;
+            }
+
+            if (cookieCount >= 500 && isFabricCooking)
+            {
+                // Enable Fabric button
+                FabricCookingButton.IsEnabled = true;
+            }
+
+            if (cookieCount >= 1000 && isCompanyCooking)
+            {
+                // Enable Company button
+                CompanyCookingButton.IsEnabled = true;
+            }
+
+            if (cookieCount >= 2500 && isBankCooking)
+            {
+                // Enable Bank button
+                BankCookingButton.IsEnabled = true;
+            }
+
+            if (cookieCount < 0)
+                cookieCount = 0; // -148 cookie bug
+        }
+        private void myButton_Click(object sender, System.Windows.RoutedEventArgs e)
+        {
+            cookieCount += 2;
+            cookieText.Content = "Cookies: " + cookieCount;
+        }
+
+        private void Button_Click(object sender, System.Windows.RoutedEventArgs e)
+        {
+            if (isGrannyCooking)
+            {
+                cookieCount -= 100;
+                cookieText.Content = "Cookies: " + cookieCount;
+                GrannyActiveLabel.Content = "Grandma(Active):";
+                isGrannyCooking = false;
+                GrannyButton.IsEnabled = false;
+
+                var timer = new System.Windows.Threading.DispatcherTimer();
+                timer.Interval = System.TimeSpan.FromSeconds(0.75f);
+                timer.Tick += GrannyMakeCookies;
+                timer.Start();
+            }
+        }
+        private void GrannyMakeCookies(object sender, System.EventArgs args)
+        {
+            cookieCount += 5;
+            cookieText.Content = "Cookies: " + cookieCount;
+            if (!isFabricCooking) cookieCount += 10;
+            if (!isCompanyCooking) cookieCount += 20;
+            if (!isBankCooking) cookieCount += 50;
+        }
+
+        private void FabricButton(object sender, System.Windows.RoutedEventArgs e)
+        {
+            if (isFabricCooking)
+            {
+                cookieCount -= 500;
+                cookieText.Content = "Cookies: " + cookieCount;
+                FabricActiveLabel.Content = "Fabric(Active)";
+                isFabricCooking = false;
+                FabricCookingButton.IsEnabled = false;
+            }
+        }
+        private void CompanyCook(object sender, System.Windows.RoutedEventArgs e)
+        {
+            if (isCompanyCooking)
+            {
+                cookieCount -= 1000;
+                cookieText.Content = "Cookies: " + cookieCount;
+                CompanyActiveLabel.Content = "Company(Active)";
+                isCompanyCooking = false;
+                CompanyCookingButton.IsEnabled = false;
+            }
+        }
+        private void BankCook(object sender, System.Windows.RoutedEventArgs e)
+        {
+            if (isBankCooking)
+            {
+                cookieCount -= 2500;
+                cookieText.Content = "Cookies: " + cookieCount;
+                BankActiveLabel.Content = "Bank(Active)";
+                isBankCooking = false;
+                BankCookingButton.IsEnabled = false;
+            }
+        }
+        private void myButton_KeyDown_1(object sender, System.Windows.Input.KeyEventArgs e)
+        {
+            e.Handled = true; // don't let keyboard control button
+        }
+    }
+}
