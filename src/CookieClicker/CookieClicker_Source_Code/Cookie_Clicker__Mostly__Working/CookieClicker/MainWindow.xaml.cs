@@ -76,10 +76,10 @@ namespace WpfTut2
         private void GrannyMakeCookies(object sender, System.EventArgs args)
         {
             cookieCount += 5;
-            cookieText.Content = "Cookies: " + cookieCount;
             if (!isFabricCooking) cookieCount += 10;
             if (!isCompanyCooking) cookieCount += 20;
             if (!isBankCooking) cookieCount += 50;
+            cookieText.Content = "Cookies: " + cookieCount;
         }
 
         private void FabricButton(object sender, System.Windows.RoutedEventArgs e)
