@@ -59,7 +59,7 @@ namespace WpfTut2
 
         private void Button_Click(object sender, System.Windows.RoutedEventArgs e)
         {
-            if (isGrannyCooking)
+            if (isGrannyCooking && cookieCount >= 100)
             {
                 cookieCount -= 100;
                 cookieText.Content = "Cookies: " + cookieCount;
@@ -84,7 +84,7 @@ namespace WpfTut2
 
         private void FabricButton(object sender, System.Windows.RoutedEventArgs e)
         {
-            if (isFabricCooking)
+            if (isFabricCooking && cookieCount >= 500)
             {
                 cookieCount -= 500;
                 cookieText.Content = "Cookies: " + cookieCount;
@@ -95,7 +95,7 @@ namespace WpfTut2
         }
         private void CompanyCook(object sender, System.Windows.RoutedEventArgs e)
         {
-            if (isCompanyCooking)
+            if (isCompanyCooking && cookieCount >= 1000)
             {
                 cookieCount -= 1000;
                 cookieText.Content = "Cookies: " + cookieCount;
@@ -106,7 +106,7 @@ namespace WpfTut2
         }
         private void BankCook(object sender, System.Windows.RoutedEventArgs e)
         {
-            if (isBankCooking)
+            if (isBankCooking && cookieCount >= 2500)
             {
                 cookieCount -= 2500;
                 cookieText.Content = "Cookies: " + cookieCount;
