@@ -5,10 +5,10 @@ namespace WpfTut2
     public partial class MainWindow : System.Windows.Window
     {
         int cookieCount = 0;
-        Boolean isGrannyCooking = true;
-        Boolean isFabricCooking = true;
-        Boolean isCompanyCooking = true;
-        Boolean isBankCooking = true;
+        Boolean isGrannyForSale = true;
+        Boolean isFabricForSale = true;
+        Boolean isCompanyForSale = true;
+        Boolean isBankForSale = true;
         public MainWindow()
         {
             InitializeComponent();
@@ -24,25 +24,25 @@ namespace WpfTut2
         }
         public void CheckForManager(object sender, System.EventArgs args)
         {
-            if (cookieCount >= 100 && isGrannyCooking)
+            if (cookieCount >= 100 && isGrannyForSale)
             {
                 // Enable Granny button
                 GrannyButton.IsEnabled = true;
             }
 
-            if (cookieCount >= 500 && isFabricCooking)
+            if (cookieCount >= 500 && isFabricForSale)
             {
                 // Enable Fabric button
                 FabricCookingButton.IsEnabled = true;
             }
 
-            if (cookieCount >= 1000 && isCompanyCooking)
+            if (cookieCount >= 1000 && isCompanyForSale)
             {
                 // Enable Company button
                 CompanyCookingButton.IsEnabled = true;
             }
 
-            if (cookieCount >= 2500 && isBankCooking)
+            if (cookieCount >= 2500 && isBankForSale)
             {
                 // Enable Bank button
                 BankCookingButton.IsEnabled = true;
@@ -59,12 +59,12 @@ namespace WpfTut2
 
         private void Button_Click(object sender, System.Windows.RoutedEventArgs e)
         {
-            if (isGrannyCooking && cookieCount >= 100)
+            if (isGrannyForSale && cookieCount >= 100)
             {
                 cookieCount -= 100;
                 cookieText.Content = "Cookies: " + cookieCount;
                 GrannyActiveLabel.Content = "Grandma(Active):";
-                isGrannyCooking = false;
+                isGrannyForSale = false;
                 GrannyButton.IsEnabled = false;
 
                 var timer = new System.Windows.Threading.DispatcherTimer();
@@ -76,42 +76,42 @@ namespace WpfTut2
         private void GrannyMakeCookies(object sender, System.EventArgs args)
         {
             cookieCount += 5;
-            if (!isFabricCooking) cookieCount += 10;
-            if (!isCompanyCooking) cookieCount += 20;
-            if (!isBankCooking) cookieCount += 50;
+            if (!isFabricForSale) cookieCount += 10;
+            if (!isCompanyForSale) cookieCount += 20;
+            if (!isBankForSale) cookieCount += 50;
             cookieText.Content = "Cookies: " + cookieCount;
         }
 
         private void FabricButton(object sender, System.Windows.RoutedEventArgs e)
         {
-            if (isFabricCooking && cookieCount >= 500)
+            if (isFabricForSale && cookieCount >= 500)
             {
                 cookieCount -= 500;
                 cookieText.Content = "Cookies: " + cookieCount;
                 FabricActiveLabel.Content = "Fabric(Active)";
-                isFabricCooking = false;
+                isFabricForSale = false;
                 FabricCookingButton.IsEnabled = false;
             }
         }
         private void CompanyCook(object sender, System.Windows.RoutedEventArgs e)
         {
-            if (isCompanyCooking && cookieCount >= 1000)
+            if (isCompanyForSale && cookieCount >= 1000)
             {
                 cookieCount -= 1000;
                 cookieText.Content = "Cookies: " + cookieCount;
                 CompanyActiveLabel.Content = "Company(Active)";
-                isCompanyCooking = false;
+                isCompanyForSale = false;
                 CompanyCookingButton.IsEnabled = false;
             }
         }
         private void BankCook(object sender, System.Windows.RoutedEventArgs e)
         {
-            if (isBankCooking && cookieCount >= 2500)
+            if (isBankForSale && cookieCount >= 2500)
             {
                 cookieCount -= 2500;
                 cookieText.Content = "Cookies: " + cookieCount;
                 BankActiveLabel.Content = "Bank(Active)";
-                isBankCooking = false;
+                isBankForSale = false;
                 BankCookingButton.IsEnabled = false;
             }
         }
