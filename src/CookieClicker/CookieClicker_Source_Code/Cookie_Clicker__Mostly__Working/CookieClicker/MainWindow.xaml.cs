@@ -12,7 +12,7 @@ namespace WpfTut2
         public MainWindow()
         {
             InitializeComponent();
-            cookieText.Content = "Cookies: " + 0;
+            cookieText.Content = "Cookies: " + cookieCount;
             MakeManagerTimerActive();
         }
         public void MakeManagerTimerActive()
